@@ -15,6 +15,7 @@ public static class Play {
 	}
 
 	public static void Start(){
+		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Player.scenes["Menu"] = BuildMenu;
 		Player.scenes["LevelSelect"] = BuildLevelSelect;
 		for(int i = 1; i <= 7; i++) Player.scenes["Level" + i] = BuildLevel;
@@ -25,11 +26,11 @@ public static class Play {
 		var words = line.Split(' ', 2);
 		switch(words[0]){
 		case "mouse":
-			var xy = words[1].Split(' ').Select(s => float.Parse(s, CultureInfo.InvariantCulture)).ToArray();
+			var xy = words[1].Split(' ').Select(s => float.Parse(s)).ToArray();
 			Input.mousePosition = new Vector3(xy[0], xy[1], 0);
 			break;
 		case "wait":
-			for(int i = (int)Math.Round(double.Parse(words[1], CultureInfo.InvariantCulture) / Player.step); i > 0; i--) Player.Frame();
+			for(int i = (int)Math.Round(double.Parse(words[1]) / Player.step); i > 0; i--) Player.Frame();
 			break;
 		case "key":
 			Input.Press(Enum.Parse<KeyCode>(words[1]));
