@@ -1,7 +1,6 @@
 // The host's part of Unity for the game: builds the scenes that the scripts expect on the stand-in in stubs/UnityEngine
 // and plays them from standard input, one command a line: mouse X Y, wait S, key K, click NAME, show.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using UnityEngine;
