@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class EatableController : MonoBehaviour {
 	GameManager gm;
-	SwarmController sm;
+	SwarmController sc;
 	public float increaseTime = 1f;
 	float lastIncreaseTime;
 	public float originalSize;
@@ -17,7 +17,7 @@ public class EatableController : MonoBehaviour {
 	void Start () {
 		lastIncreaseTime = Time.time;
 		gm = GameObject.Find("GameManager").GetComponent<GameManager>();
-		sm = GameObject.Find("SwarmCommander").GetComponent<SwarmController>();
+		sc = GameObject.Find("SwarmCommander").GetComponent<SwarmController>();
 		originalSize = GetComponent<Collider2D>().bounds.size.x * GetComponent<Collider2D>().bounds.size.y;
 		maxHealth = health;
 	}
